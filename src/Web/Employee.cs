@@ -107,8 +107,7 @@ namespace SLAppCommunication.Web
         {
             StringReader sr = new StringReader(xmlData);
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<Employee>));
-            object obj = xmlSerializer.Deserialize(sr);
-            return (List<Employee>)obj;
+            return (List<Employee>)xmlSerializer.Deserialize(sr);
         }
     }
 }
