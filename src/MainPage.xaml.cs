@@ -29,7 +29,7 @@ namespace SLAppCommunication
                 // in deserialization.
                 string filteredValue = HttpUtility.HtmlDecode(HtmlPage.Document.GetElementById("txtValue").GetProperty("value").ToString());
                 Employee employee = new Employee();
-                this.employees = employee.GetDesializedEmployeeObject(filteredValue.ToString());
+                this.employees = employee.GetDesializedEmployeeObject(filteredValue);
                 employeeDataGrid.ItemsSource = employees;
             }
         }
